@@ -1,0 +1,21 @@
+using System;
+using System.Windows.Forms;
+
+
+namespace NicoNicoCommentGetNGCount
+{
+    public class DataGridViewEx : DataGridView
+    {
+        public event EventHandler HogeEvent;
+        protected override void OnCellMouseDown(DataGridViewCellMouseEventArgs e)
+        {
+            if (e.RowIndex == -1 && e.ColumnIndex == -1)
+            {
+                HogeEvent?.Invoke(this, EventArgs.Empty);
+                return;
+            }
+
+            base.OnCellMouseDown(e);
+        }
+    }
+}

@@ -1,0 +1,480 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Newtonsoft.Json.Linq;
+
+namespace NicoNicoCommentGetNGCount
+{
+    public partial class Form1 : Form
+    {
+        // グローバル変数
+        public static CookieContainer cc = new CookieContainer();    // CookieContainer
+        public static string url = @"http://flapi.nicovideo.jp/api/getflv/sm30530098";
+        public static string url2 = @"";
+
+        // コンストラクタ
+
+        public Form1()
+        {
+            InitializeComponent();
+        }
+        private void DataGridView1_HogeEvent(object sender, EventArgs e)
+        {
+        }
+        // フォーム閉じられた時イベント
+        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            Properties.Settings.Default.LoginID = LoginID_Text.Text;
+            Properties.Settings.Default.LoginPass = Password_Text.Text;
+
+            Properties.Settings.Default.Save();
+        }
+        private void Form1_Load(object sender, EventArgs e)
+        {
+            LoginID_Text.Text = Properties.Settings.Default.LoginID;
+            Password_Text.Text = Properties.Settings.Default.LoginPass.ToString();
+        }
+        // GetDataボタンクリック時
+        private async void GetData_ClickAsync(object sender, EventArgs e)
+        {
+            bool AdminLogin = false;             //管理者ログインしているか？
+            AdminLogin = Login(LoginID_Text.Text, Password_Text.Text);
+
+            try
+            {
+                GetData.Enabled = false;
+                if (AdminLogin)
+                {
+                    await GetCommentXMLAsync();
+                }
+                else
+                {
+                    this.Status.Text = @"ステータス：ログイン失敗";
+                }
+            }
+            finally
+            {
+                GetData.Enabled = true;
+            }
+        }
+        // 非同期メソッド
+        private async Task GetCommentXMLAsync()
+        {
+            try
+            {
+                this.Status.Text = @"ステータス：処理中";
+                this.Status.Update();
+                url = @"http://flapi.nicovideo.jp/api/getflv/" + WatchID_Text.Text;
+
+                //　公式動画：true、一般動画：false
+                bool IsOfficialMovie = CheckOfficialMovie(WatchID_Text.Text);
+
+                HttpWebRequest req1 = (HttpWebRequest)WebRequest.Create(url);
+                req1.CookieContainer = cc;
+                req1.Headers[HttpRequestHeader.AcceptLanguage] = "ja";
+                Stream st1 = req1.GetResponse().GetResponseStream();
+                var enc1 = Encoding.GetEncoding("UTF-8");
+                StreamReader sr1 = new StreamReader(st1, enc1);
+                String res1 = sr1.ReadToEnd();
+                sr1.Close();
+                st1.Close();
+                // res1をパース
+                String[] paras;
+                paras = res1.Split('&');
+                for (int i = 0; i < paras.Length; i++)
+                {
+                    paras[i] = Regex.Replace(paras[i], "(.*)=(.*)", "$2");
+                }
+                string threadkey = string.Empty;
+                string jsonOutPut = string.Empty;
+                // 公式動画と一般動画の分岐 
+                if (IsOfficialMovie)
+                {
+                    // 公式動画の場合
+                    HttpWebRequest req2 = (HttpWebRequest)WebRequest.Create(@"http://flapi.nicovideo.jp/api/getthreadkey?thread=" + paras[0]);
+                    req2.CookieContainer = cc;
+                    req2.Headers[HttpRequestHeader.AcceptLanguage] = "ja";
+                    Stream st2 = req2.GetResponse().GetResponseStream();
+                    var enc2 = Encoding.GetEncoding("UTF-8");
+                    StreamReader sr2 = new StreamReader(st2, enc2);
+                    threadkey = sr2.ReadToEnd();
+                    sr2.Close();
+                    st2.Close();
+                    //GETしたthreadkeyをパース
+                    IDictionary<string, string> keys = QueryToDictionary(threadkey);
+
+
+                    // POSTするJSON整形
+                    paras[10] = paras[10].Replace("%7E", "~");
+                    string json = @"[{
+        ""thread"": {
+            ""language"": 0,
+            ""nicoru"": 0,
+            ""scores"": 1,
+            ""threadkey"":""" + keys["threadkey"] + @""",
+            ""force_184"":""" + keys["force_184"] + @""",
+            ""user_id"":""" + paras[5] + @""",
+            ""with_global"": 1,
+            ""version"": ""20090904"",
+            ""thread"": """ + paras[0] + @""",
+            ""res_from"": -1000
+        }}]";
+
+                    url2 = @"http://nmsg.nicovideo.jp/api.json/";
+                    //POST送信
+                    using (WebClient wc = new WebClient())
+                    {
+                        wc.Headers[HttpRequestHeader.ContentType] = "application/json;charset=UTF-8";
+                        wc.Headers[HttpRequestHeader.Accept] = "application/json";
+                        wc.Encoding = Encoding.UTF8;
+                        jsonOutPut = wc.UploadString(new Uri(url2), json);
+                    }
+
+                }
+                else if (WatchID_Text.Text.Substring(0, 2).Equals("sm"))
+                {
+                    // 一般動画の場合(ログイン不要)
+
+                    // POSTするJSON整形
+                    paras[10] = paras[10].Replace("%7E", "~");
+
+                    string json = @"[{
+        ""thread"": {
+            ""language"": 0,
+            ""nicoru"": 0,
+            ""scores"": 1,
+            ""with_global"": 1,
+            ""version"": ""20090904"",
+            ""thread"": """ + paras[0] + @""",
+            ""res_from"": -1000
+        }}]";
+
+                    url2 = @"http://nmsg.nicovideo.jp/api.json/";
+                    //POST送信
+                    using (WebClient wc = new WebClient())
+                    {
+                        wc.Headers[HttpRequestHeader.ContentType] = "application/json;charset=UTF-8";
+                        wc.Headers[HttpRequestHeader.Accept] = "application/json";
+                        wc.Encoding = Encoding.UTF8;
+                        jsonOutPut = wc.UploadString(new Uri(url2), json);
+                    }
+                }
+                else
+                {
+                    //ノーマル動画かつログインしてるだけの場合かつFOIDどれも無い場合
+                    HttpWebRequest req2 = (HttpWebRequest)WebRequest.Create(@"http://flapi.nicovideo.jp/api/getthreadkey?thread=" + paras[0]);
+                    req2.CookieContainer = cc;
+                    req2.Headers[HttpRequestHeader.AcceptLanguage] = "ja";
+                    Stream st2 = req2.GetResponse().GetResponseStream();
+                    var enc2 = Encoding.GetEncoding("UTF-8");
+                    StreamReader sr2 = new StreamReader(st2, enc2);
+                    threadkey = sr2.ReadToEnd();
+                    sr2.Close();
+                    st2.Close();
+                    //GETしたthreadkeyをパース
+                    IDictionary<string, string> keys = QueryToDictionary(threadkey);
+
+
+                    // POSTするJSON整形
+                    paras[10] = paras[10].Replace("%7E", "~");
+                    string json = @"[{
+        ""thread"": {
+            ""language"": 0,
+            ""nicoru"": 0,
+            ""scores"": 1,
+            ""threadkey"":""" + keys["threadkey"] + @""",
+            ""force_184"":""" + keys["force_184"] + @""",
+            ""user_id"":""" + paras[5] + @""",
+            ""with_global"": 1,
+            ""version"": ""20090904"",
+            ""thread"": """ + paras[0] + @""",
+            ""res_from"": -1000
+        }}]";
+
+                    url2 = @"http://nmsg.nicovideo.jp/api.json/";
+                    //POST送信
+                    using (WebClient wc = new WebClient())
+                    {
+                        wc.Headers[HttpRequestHeader.ContentType] = "application/json;charset=UTF-8";
+                        wc.Headers[HttpRequestHeader.Accept] = "application/json";
+                        wc.Encoding = Encoding.UTF8;
+                        jsonOutPut = wc.UploadString(new Uri(url2), json);
+                    }
+                }
+                // JSONデータをパース
+                try
+                {
+                    JArray jArrayHoge = JArray.Parse(jsonOutPut);
+                    jArrayHoge.Remove("thread");
+                    jArrayHoge.Remove("leaf");
+
+                    string str = string.Empty;
+                    int RowCount = 1;
+                    dataGridView1.Rows.Clear();
+                    string cmntNo = string.Empty;
+                    string content = string.Empty;
+                    string Vpos = string.Empty;
+                    string Date = string.Empty;
+                    string Score = string.Empty;
+                    string Premium = string.Empty;
+                    string Anonymity = string.Empty;
+                    string UserID = string.Empty;
+                    string mail = string.Empty;
+                    string webContent = string.Empty;
+                    string deleted = string.Empty;
+                    string userMyPage = string.Empty;
+
+                    foreach (JObject itemObject in jArrayHoge.Children<JObject>())
+                    {
+                        foreach (var item in itemObject.Properties())
+                        {
+                            if (item.Name.Equals("chat"))
+                            {
+                                cmntNo = (string)item.Value["no"];
+                                content = (string)item.Value["content"];
+                                Vpos = (string)item.Value["vpos"];
+                                TimeSpan span = new TimeSpan((long.Parse(Vpos) * (100000)));
+                                Vpos = span.ToString();
+                                Date = Form1.FromUnixTime(long.Parse((string)item.Value["date"])).ToString();
+                                Score = (string)item.Value["score"];
+                                Premium = (string)item.Value["premium"];
+                                Anonymity = (string)item.Value["anonymity"];
+                                try
+                                {
+                                    UserID = (string)item.Value["user_id"];
+                                    long temp = 0;
+                                    if (long.TryParse(UserID, out temp))
+                                    {
+                                        userMyPage = @"http://www.nicovideo.jp/user/" + temp;
+                                    }
+                                    else { userMyPage = string.Empty; }
+                                }
+                                catch
+                                {
+
+                                }
+                                mail = (string)item.Value["mail"];
+                                webContent = (string)item.Value["content"];
+                                deleted = (string)item.Value["deleted"];
+                                if (deleted == null)
+                                {
+                                    deleted = "";
+                                }
+                                else
+                                {
+                                    deleted = "削除済み";
+                                }
+
+                                dataGridView1.Rows.Add(RowCount, cmntNo, Vpos, Date, mail, webContent, Score, UserID, deleted, userMyPage);
+                                dataGridView1.Update();
+                                RowCount++;
+
+                            }
+                        }
+                    }
+                    this.Status.Text = "ステータス：表示終了";
+                    this.SearchButton.Enabled = true;
+                }
+                catch (Exception)
+                {
+                    this.Status.Text = "ステータス：コメントデータ取得失敗(1)";
+                    this.SearchButton.Enabled = false;
+
+                }
+
+            }
+            catch (Exception)
+            {
+                this.Status.Text = "ステータス：コメントデータ取得失敗(2)";
+                this.SearchButton.Enabled = false;
+            }
+        }
+        // クエリーパラメータをDictonaryに変換するメソッド
+        public static IDictionary<string, string> QueryToDictionary(string query)
+        {
+            return query.Split('&')
+                .ToDictionary(
+                    source => source.Substring(0, source.IndexOf('=')),
+                    source => Uri.UnescapeDataString(source.Substring(source.IndexOf('=') + 1)));
+        }
+
+        private bool CheckOfficialMovie(String text)
+        {
+            string tempOfficialMoviePatten = text.Substring(0, 2);
+            if (tempOfficialMoviePatten.Equals("so")) //公式動画かどうか true:公式動画　false:一般動画
+            {
+                return true;
+            }
+            else
+            {
+                return false;
+            }
+
+        }
+        // Unix時間→DateTimeObjectに変換
+        public static DateTime FromUnixTime(long unixTime)
+        {
+            return DateTimeOffset.FromUnixTimeSeconds(unixTime).LocalDateTime;
+        }
+
+        // Login
+        private bool Login(String text1,String text2)
+        {
+            try
+            {
+                Hashtable postData = new Hashtable();
+                postData["next_url"] = "";
+                postData["mail"] = LoginID_Text.Text;
+                postData["password"] = Password_Text.Text;
+
+                string url = "https://secure.nicovideo.jp/secure/login?site=niconico";
+                string param = "";
+                foreach (string key in postData.Keys)
+                {
+                    param += string.Format("{0}={1}&", key, Uri.EscapeDataString(Convert.ToString(postData[key])));
+                }
+
+                byte[] data = Encoding.ASCII.GetBytes(param);
+
+                HttpWebRequest req = (HttpWebRequest)WebRequest.Create(url);
+                req.Method = "POST";
+                req.Headers[HttpRequestHeader.AcceptLanguage] = "ja";
+                req.ContentType = "application/x-www-form-urlencoded";
+                req.ContentLength = data.Length;
+                req.CookieContainer = cc;
+
+                Stream st = req.GetRequestStream();
+                st.Write(data, 0, data.Length);
+                st.Close();
+                Stream stream = req.GetResponse().GetResponseStream();
+                var enc = Encoding.GetEncoding("UTF-8");
+                StreamReader sr = new StreamReader(stream, enc);
+                string responseContent = sr.ReadToEnd();
+                sr.Close();
+                stream.Close();
+                if (responseContent.Contains("あなた宛のお知らせが届くとここに表示されます。")){
+                    return true;
+                }
+                else
+                {
+                    return false;
+                }
+
+            }
+            catch (Exception)
+            {
+                this.Status.Text = "ステータス：ログイン失敗(1)";
+                this.SearchButton.Enabled = false;
+                return false;
+            }
+        }
+        #region 検索機能
+        private void button1_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                this.SearchButton.Enabled = false;
+                this.Status.Text = "ステータス：検索開始";
+
+                object[] tempArray = new string[dataGridView1.Rows.Count];
+
+                bool[] tempArrayBool = new bool[dataGridView1.Rows.Count];
+
+                bool SearchFinished = false;
+                List<string> tempList1 = new List<string>();
+                List<string> tempList2 = new List<string>();
+                List<string> tempList3 = new List<string>();
+                List<string> tempList4 = new List<string>();
+                List<string> tempList5 = new List<string>();
+                List<string> tempList6 = new List<string>();
+                List<string> tempList7 = new List<string>();
+                List<string> tempList8 = new List<string>();
+                List<string> tempList9 = new List<string>();
+
+                int j = 1;
+                //行ごとにチェック
+                for (int i = 0; i < dataGridView1.Rows.Count - 1; i++)
+                {
+                    tempArray[i] = Convert.ToString(dataGridView1.Rows[i].Cells[7].Value);
+                    tempArrayBool[i] = ((tempArray[i].Equals(SearchID.Text)));
+                    if (SearchFinished == false)
+                    {
+                        if (tempArray[i].Equals(SearchID.Text))
+                        {
+                            SearchFinished = true;
+                        }
+                    }
+                    if (tempArrayBool[i])
+                    {
+                        tempList1.Add(Convert.ToString(dataGridView1.Rows[i].Cells[1].Value));
+                        tempList2.Add(Convert.ToString(dataGridView1.Rows[i].Cells[2].Value));
+                        tempList3.Add(Convert.ToString(dataGridView1.Rows[i].Cells[3].Value));
+                        tempList4.Add(Convert.ToString(dataGridView1.Rows[i].Cells[4].Value));
+                        tempList5.Add(Convert.ToString(dataGridView1.Rows[i].Cells[5].Value));
+                        tempList6.Add(Convert.ToString(dataGridView1.Rows[i].Cells[6].Value));
+                        tempList7.Add(Convert.ToString(dataGridView1.Rows[i].Cells[7].Value));
+                        tempList8.Add(Convert.ToString(dataGridView1.Rows[i].Cells[8].Value));
+                        tempList9.Add(Convert.ToString(dataGridView1.Rows[i].Cells[9].Value));
+                    }
+                }
+                if (SearchFinished)
+                {
+                    dataGridView1.Rows.Clear();
+
+                    //trueだったものをデータグリッドビューに表示
+                    for (int i = 0; i < tempList1.Count; i++)
+                    {
+                        dataGridView1.Rows.Add(j, tempList1[i], tempList2[i], tempList3[i], tempList4[i],
+                                               tempList5[i], tempList6[i],
+                                               tempList7[i], tempList8[i], tempList9[i]);
+                        j++;
+                    }
+                    this.Status.Text = "ステータス：検索終了";
+                    this.SearchButton.Enabled = false;
+                    
+                }
+                else
+                {
+                    this.Status.Text = "ステータス：検索に合致するユーザーがいませんでした";
+                    this.SearchButton.Enabled = true;
+                }
+
+
+            }
+            catch (Exception)
+            {
+                this.Status.Text = "ステータス：検索失敗";
+                this.SearchButton.Enabled = false;
+            }
+
+        }
+
+        // ユーザーページを開く
+        private void dataGridView1_CellClick(object sender, DataGridViewCellEventArgs e)
+        {
+            foreach (DataGridViewCell cell in this.dataGridView1.SelectedCells)
+            {
+                if (cell.ColumnIndex == 9)
+                {
+                    if (Convert.ToString(dataGridView1.Rows[cell.RowIndex].Cells[9].Value) != "")
+                    {
+                        Process.Start(Convert.ToString(dataGridView1.Rows[cell.RowIndex].Cells[9].Value));
+                    }
+
+                }
+            }
+        }
+
+
+        #endregion
+
+    }
+}

@@ -1,0 +1,35 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace NicoNicoCommentGetNGCount
+{
+    public class TextBoxEx : TextBox
+    {
+        private string _placeholder = string.Empty;
+
+        public string Placeholder
+        {
+            get { return _placeholder; }
+            set
+            {
+                _placeholder = value;
+                Invalidate();
+            }
+        }
+
+        protected override void WndProc(ref Message m)
+        {
+            base.WndProc(ref m);
+
+            if (m.Msg == 0xF)
+                if (Enabled && !ReadOnly && !Focused && _placeholder != null && _placeholder.Length > 0 && TextLength == 0)
+                    using (var graphics = CreateGraphics())
+                    {
+                        graphics.FillRectangle(new SolidBrush(BackColor), ClientRectangle);
+                        var c = Color.FromArgb((((ForeColor.A >> 1) + (BackColor.A >> 1)) ), (((ForeColor.R >> 1) + (BackColor.R >> 1)) ),
+                                                (((ForeColor.G >> 1) + (BackColor.G >> 1)) ), (((ForeColor.B >> 1) + (BackColor.B >> 1)) ));
+                        graphics.DrawString(_placeholder, Font, new SolidBrush(c), 1, 1);
+                    }
+        }
+    }
+}
