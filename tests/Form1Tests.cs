@@ -1,0 +1,53 @@
+using System;
+using System.Windows.Forms;
+using Xunit;
+
+// Windows Forms のテストは一つずつ実行する
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace NicoNicoCommentGetNGCount.Tests
+{
+    public class Form1Tests
+    {
+        // 名前でコントロールを探す
+        internal static T Find<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
+        [Fact]
+        public void MainWindowOpens()
+        {
+            using (var form = new Form1())
+            {
+                form.Show();
+                Assert.Equal("NGカウントチェッカー", form.Text);
+                Assert.Equal(16, form.Icon.Width);
+                Assert.False(Find<Button>(form, "SearchButton").Enabled);
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void LoginIsRememberedOnNextStart()
+        {
+            string id = "user" + Guid.NewGuid().ToString("N");
+            using (var form = new Form1())
+            {
+                form.Show();
+                Find<TextBox>(form, "LoginID_Text").Text = id;
+                Find<TextBox>(form, "Password_Text").Text = "pass";
+                form.Close();
+            }
+            // 保存先から読み直す
+            Properties.Settings.Default.Reload();
+            using (var form = new Form1())
+            {
+                form.Show();
+                Assert.Equal(id, Find<TextBox>(form, "LoginID_Text").Text);
+                Assert.Equal("pass", Find<TextBox>(form, "Password_Text").Text);
+                form.Close();
+            }
+        }
+    }
+}
