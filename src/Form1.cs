@@ -72,7 +72,7 @@ namespace NicoNicoCommentGetNGCount
             {
                 this.Status.Text = @"ステータス：処理中";
                 this.Status.Update();
-                url = @"http://flapi.nicovideo.jp/api/getflv/" + WatchID_Text.Text;
+                url = Properties.Settings.Default.FlapiUrl + "getflv/" + WatchID_Text.Text;
 
                 //　公式動画：true、一般動画：false
                 bool IsOfficialMovie = CheckOfficialMovie(WatchID_Text.Text);
@@ -99,7 +99,7 @@ namespace NicoNicoCommentGetNGCount
                 if (IsOfficialMovie)
                 {
                     // 公式動画の場合
-                    HttpWebRequest req2 = (HttpWebRequest)WebRequest.Create(@"http://flapi.nicovideo.jp/api/getthreadkey?thread=" + paras[0]);
+                    HttpWebRequest req2 = (HttpWebRequest)WebRequest.Create(Properties.Settings.Default.FlapiUrl + "getthreadkey?thread=" + paras[0]);
                     req2.CookieContainer = cc;
                     req2.Headers[HttpRequestHeader.AcceptLanguage] = "ja";
                     Stream st2 = req2.GetResponse().GetResponseStream();
@@ -128,7 +128,7 @@ namespace NicoNicoCommentGetNGCount
             ""res_from"": -1000
         }}]";
 
-                    url2 = @"http://nmsg.nicovideo.jp/api.json/";
+                    url2 = Properties.Settings.Default.MessageServerUrl;
                     //POST送信
                     using (WebClient wc = new WebClient())
                     {
@@ -157,7 +157,7 @@ namespace NicoNicoCommentGetNGCount
             ""res_from"": -1000
         }}]";
 
-                    url2 = @"http://nmsg.nicovideo.jp/api.json/";
+                    url2 = Properties.Settings.Default.MessageServerUrl;
                     //POST送信
                     using (WebClient wc = new WebClient())
                     {
@@ -170,7 +170,7 @@ namespace NicoNicoCommentGetNGCount
                 else
                 {
                     //ノーマル動画かつログインしてるだけの場合かつFOIDどれも無い場合
-                    HttpWebRequest req2 = (HttpWebRequest)WebRequest.Create(@"http://flapi.nicovideo.jp/api/getthreadkey?thread=" + paras[0]);
+                    HttpWebRequest req2 = (HttpWebRequest)WebRequest.Create(Properties.Settings.Default.FlapiUrl + "getthreadkey?thread=" + paras[0]);
                     req2.CookieContainer = cc;
                     req2.Headers[HttpRequestHeader.AcceptLanguage] = "ja";
                     Stream st2 = req2.GetResponse().GetResponseStream();
@@ -199,7 +199,7 @@ namespace NicoNicoCommentGetNGCount
             ""res_from"": -1000
         }}]";
 
-                    url2 = @"http://nmsg.nicovideo.jp/api.json/";
+                    url2 = Properties.Settings.Default.MessageServerUrl;
                     //POST送信
                     using (WebClient wc = new WebClient())
                     {
@@ -335,7 +335,7 @@ namespace NicoNicoCommentGetNGCount
                 postData["mail"] = LoginID_Text.Text;
                 postData["password"] = Password_Text.Text;
 
-                string url = "https://secure.nicovideo.jp/secure/login?site=niconico";
+                string url = Properties.Settings.Default.LoginUrl;
                 string param = "";
                 foreach (string key in postData.Keys)
                 {

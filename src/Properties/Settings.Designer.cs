@@ -25,5 +25,27 @@ namespace NicoNicoCommentGetNGCount.Properties
             get { return ((string)(this["LoginPass"])); }
             set { this["LoginPass"] = value; }
         }
+
+        // 接続先 (ログイン、flapi、メッセージサーバー)
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://secure.nicovideo.jp/secure/login?site=niconico")]
+        public string LoginUrl
+        {
+            get { return ((string)(this["LoginUrl"])); }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://flapi.nicovideo.jp/api/")]
+        public string FlapiUrl
+        {
+            get { return ((string)(this["FlapiUrl"])); }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://nmsg.nicovideo.jp/api.json/")]
+        public string MessageServerUrl
+        {
+            get { return ((string)(this["MessageServerUrl"])); }
+        }
     }
 }

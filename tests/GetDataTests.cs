@@ -1,0 +1,113 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using static NicoNicoCommentGetNGCount.Tests.Form1Tests;
+
+namespace NicoNicoCommentGetNGCount.Tests
+{
+    // テストが起動する動画サイトのスタブ (stubs/site_stub.py)
+    public class SiteStub : IDisposable
+    {
+        private readonly Process process;
+        public readonly string BaseUrl;
+
+        public SiteStub()
+        {
+            string script = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/site_stub.py");
+            process = Process.Start(new ProcessStartInfo("python3", "\"" + Path.GetFullPath(script) + "\" 0")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            });
+            BaseUrl = process.StandardOutput.ReadLine();
+        }
+
+        public void Dispose()
+        {
+            process.Kill();
+        }
+    }
+
+    public class GetDataTests : IClassFixture<SiteStub>
+    {
+        public GetDataTests(SiteStub stub)
+        {
+            // 接続先をスタブに向ける
+            Properties.Settings.Default["LoginUrl"] = stub.BaseUrl + "secure/login?site=niconico";
+            Properties.Settings.Default["FlapiUrl"] = stub.BaseUrl + "api/";
+            Properties.Settings.Default["MessageServerUrl"] = stub.BaseUrl + "api.json/";
+        }
+
+        // ログインして動画のコメントを取得したフォーム
+        internal static Form1 GetData(string watchID, string password = "testpass")
+        {
+            var form = new Form1();
+            form.Show();
+            Find<TextBox>(form, "LoginID_Text").Text = "test@example.com";
+            Find<TextBox>(form, "Password_Text").Text = password;
+            Find<TextBox>(form, "WatchID_Text").Text = watchID;
+            Find<Button>(form, "GetData").PerformClick();
+            return form;
+        }
+
+        internal static string[] Row(Form form, int index)
+        {
+            return Find<DataGridView>(form, "dataGridView1").Rows[index].Cells.Cast<DataGridViewCell>()
+                .Select(cell => Convert.ToString(cell.Value)).ToArray();
+        }
+
+        [Fact]
+        public void SmVideoFillsGrid()
+        {
+            using (var form = GetData("sm9"))
+            {
+                Assert.Equal("ステータス：表示終了", Find<Label>(form, "Status").Text);
+                Assert.True(Find<Button>(form, "SearchButton").Enabled);
+                Assert.Equal(6, Find<DataGridView>(form, "dataGridView1").Rows.Count);
+                Assert.Equal(new[] { "3", "3", "00:00:45", Form1.FromUnixTime(1500000200).ToString(), "red big", "すごい",
+                                     "-3000", "12345", "", "http://www.nicovideo.jp/user/12345" }, Row(form, 2));
+                Assert.Equal("削除済み", Row(form, 3)[8]);
+                Assert.Equal("", Row(form, 1)[9]);
+            }
+        }
+
+        // 公式動画と数字のIDはスレッドキーを取得してから
+        [Theory]
+        [InlineData("so20000001", 3, "公式きた")]
+        [InlineData("1400000002", 4, "チャンネル動画")]
+        public void OfficialAndNumericVideosUseThreadKey(string watchID, int rows, string content)
+        {
+            using (var form = GetData(watchID))
+            {
+                Assert.Equal("ステータス：表示終了", Find<Label>(form, "Status").Text);
+                Assert.Equal(rows, Find<DataGridView>(form, "dataGridView1").Rows.Count);
+                Assert.Equal(content, Row(form, 0)[5]);
+            }
+        }
+
+        [Fact]
+        public void WrongPasswordLeavesGrid()
+        {
+            using (var form = GetData("sm9"))
+            {
+                Find<TextBox>(form, "Password_Text").Text = "wrong";
+                Find<Button>(form, "GetData").PerformClick();
+                Assert.Equal("ステータス：ログイン失敗", Find<Label>(form, "Status").Text);
+                Assert.Equal(6, Find<DataGridView>(form, "dataGridView1").Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void UnknownVideoFailsToFetch()
+        {
+            using (var form = GetData("sm404"))
+            {
+                Assert.Equal("ステータス：コメントデータ取得失敗(2)", Find<Label>(form, "Status").Text);
+                Assert.False(Find<Button>(form, "SearchButton").Enabled);
+            }
+        }
+    }
+}
