@@ -35,7 +35,7 @@ namespace NicoNicoCommentGetNGCount
             this.LoginID_Text = new System.Windows.Forms.TextBox();
             this.LoginID = new System.Windows.Forms.Label();
             this.panel2 = new System.Windows.Forms.Panel();
-            this.dataGridView1 = new System.Windows.Forms.DataGridView();
+            this.dataGridView1 = new NicoNicoCommentGetNGCount.DataGridViewEx();
             this.RowCount = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.CommentNo = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Vpos = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -147,6 +147,7 @@ namespace NicoNicoCommentGetNGCount
             this.dataGridView1.Size = new System.Drawing.Size(1193, 645);
             this.dataGridView1.TabIndex = 0;
             this.dataGridView1.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellClick);
+            this.dataGridView1.HogeEvent += new System.EventHandler(this.DataGridView1_HogeEvent);
             // 
             // RowCount
             // 
@@ -310,7 +311,7 @@ namespace NicoNicoCommentGetNGCount
         private System.Windows.Forms.TextBox Password_Text;
         private System.Windows.Forms.Label Password;
         private System.Windows.Forms.TextBox LoginID_Text;
-        private System.Windows.Forms.DataGridView dataGridView1;
+        private DataGridViewEx dataGridView1;
         private System.Windows.Forms.DataGridViewTextBoxColumn RowCount;
         private System.Windows.Forms.DataGridViewTextBoxColumn CommentNo;
         private System.Windows.Forms.DataGridViewTextBoxColumn Vpos;

@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -47,6 +48,23 @@ namespace NicoNicoCommentGetNGCount.Tests
                 Assert.Equal(id, Find<TextBox>(form, "LoginID_Text").Text);
                 Assert.Equal("pass", Find<TextBox>(form, "Password_Text").Text);
                 form.Close();
+            }
+        }
+
+        // 左上隅のセルのマウスダウンは HogeEvent を起こし、そこで止まる
+        [Fact]
+        public void TopLeftCornerRaisesHogeEvent()
+        {
+            using (var form = new Form1())
+            {
+                form.Show();
+                var grid = Find<DataGridViewEx>(form, "dataGridView1");
+                int hoge = 0, mouseDown = 0;
+                grid.HogeEvent += (sender, e) => hoge++;
+                grid.CellMouseDown += (sender, e) => mouseDown++;
+                typeof(DataGridViewEx).GetMethod("OnCellMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(-1, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
+                Assert.Equal(new[] { 1, 0 }, new[] { hoge, mouseDown });
             }
         }
     }

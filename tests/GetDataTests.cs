@@ -2,6 +2,8 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using static NicoNicoCommentGetNGCount.Tests.Form1Tests;
@@ -42,12 +44,12 @@ namespace NicoNicoCommentGetNGCount.Tests
         }
 
         // ログインして動画のコメントを取得したフォーム
-        internal static Form1 GetData(string watchID, string password = "testpass")
+        internal static Form1 GetData(string watchID)
         {
             var form = new Form1();
             form.Show();
             Find<TextBox>(form, "LoginID_Text").Text = "test@example.com";
-            Find<TextBox>(form, "Password_Text").Text = password;
+            Find<TextBox>(form, "Password_Text").Text = "testpass";
             Find<TextBox>(form, "WatchID_Text").Text = watchID;
             Find<Button>(form, "GetData").PerformClick();
             return form;
@@ -107,6 +109,76 @@ namespace NicoNicoCommentGetNGCount.Tests
             {
                 Assert.Equal("ステータス：コメントデータ取得失敗(2)", Find<Label>(form, "Status").Text);
                 Assert.False(Find<Button>(form, "SearchButton").Enabled);
+            }
+        }
+
+        // ユーザーIDで絞り込み、1から番号を振り直す
+        [Fact]
+        public void SearchLeavesOnlyThatUsersComments()
+        {
+            using (var form = GetData("sm9"))
+            {
+                Find<TextBox>(form, "SearchID").Text = "12345";
+                Find<Button>(form, "SearchButton").PerformClick();
+                Assert.Equal("ステータス：検索終了", Find<Label>(form, "Status").Text);
+                Assert.Equal(3, Find<DataGridView>(form, "dataGridView1").Rows.Count);
+                Assert.Equal(new[] { "1", "1", "12345" }, new[] { Row(form, 0)[0], Row(form, 0)[1], Row(form, 0)[7] });
+                Assert.Equal(new[] { "2", "3", "12345" }, new[] { Row(form, 1)[0], Row(form, 1)[1], Row(form, 1)[7] });
+            }
+        }
+
+        [Fact]
+        public void SearchWithoutMatchLeavesGrid()
+        {
+            using (var form = GetData("sm9"))
+            {
+                Find<TextBox>(form, "SearchID").Text = "99999";
+                Find<Button>(form, "SearchButton").PerformClick();
+                Assert.Equal("ステータス：検索に合致するユーザーがいませんでした", Find<Label>(form, "Status").Text);
+                Assert.Equal(6, Find<DataGridView>(form, "dataGridView1").Rows.Count);
+                Assert.True(Find<Button>(form, "SearchButton").Enabled);
+            }
+        }
+
+        // ユーザーページのセルをクリックしたときだけアドレスを開く
+        [Fact]
+        public void UserPageCellOpensAddress()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            string record = Path.Combine(folder, "record");
+            // Mono は作業フォルダからの相対パスとしてアドレスを実行する: そこに記録するだけの代役を置く
+            string browser = Path.Combine(folder, "http:/www.nicovideo.jp/user/12345");
+            Directory.CreateDirectory(Path.GetDirectoryName(browser));
+            File.WriteAllText(browser, "#!/bin/sh\necho \"$0\" >> \"" + record + "\"\n");
+            Process.Start("chmod", "+x \"" + browser + "\"").WaitForExit();
+            string current = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = folder;
+            try
+            {
+                using (var form = GetData("sm9"))
+                {
+                    var grid = Find<DataGridView>(form, "dataGridView1");
+                    Action<int, int> click = (row, column) =>
+                    {
+                        grid.CurrentCell = grid.Rows[row].Cells[column];
+                        typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                            .Invoke(grid, new object[] { new DataGridViewCellEventArgs(column, row) });
+                    };
+                    click(1, 9);
+                    click(0, 7);
+                    click(0, 9);
+                    for (int i = 0; i < 50 && !File.Exists(record); i++)
+                    {
+                        Thread.Sleep(100);
+                    }
+                    Thread.Sleep(500);
+                    Assert.Equal(new[] { browser.Replace("http:/", "http://") }, File.ReadAllLines(record));
+                }
+            }
+            finally
+            {
+                Environment.CurrentDirectory = current;
+                Directory.Delete(folder, true);
             }
         }
     }
