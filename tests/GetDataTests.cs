@@ -112,23 +112,9 @@ namespace NicoNicoCommentGetNGCount.Tests
             }
         }
 
-        // ユーザーIDで絞り込み、1から番号を振り直す
+        // 合致しなければそのまま、合致すればそのユーザーだけを1から番号を振り直して表示する
         [Fact]
-        public void SearchLeavesOnlyThatUsersComments()
-        {
-            using (var form = GetData("sm9"))
-            {
-                Find<TextBox>(form, "SearchID").Text = "12345";
-                Find<Button>(form, "SearchButton").PerformClick();
-                Assert.Equal("ステータス：検索終了", Find<Label>(form, "Status").Text);
-                Assert.Equal(3, Find<DataGridView>(form, "dataGridView1").Rows.Count);
-                Assert.Equal(new[] { "1", "1", "12345" }, new[] { Row(form, 0)[0], Row(form, 0)[1], Row(form, 0)[7] });
-                Assert.Equal(new[] { "2", "3", "12345" }, new[] { Row(form, 1)[0], Row(form, 1)[1], Row(form, 1)[7] });
-            }
-        }
-
-        [Fact]
-        public void SearchWithoutMatchLeavesGrid()
+        public void SearchByUserID()
         {
             using (var form = GetData("sm9"))
             {
@@ -137,6 +123,12 @@ namespace NicoNicoCommentGetNGCount.Tests
                 Assert.Equal("ステータス：検索に合致するユーザーがいませんでした", Find<Label>(form, "Status").Text);
                 Assert.Equal(6, Find<DataGridView>(form, "dataGridView1").Rows.Count);
                 Assert.True(Find<Button>(form, "SearchButton").Enabled);
+                Find<TextBox>(form, "SearchID").Text = "12345";
+                Find<Button>(form, "SearchButton").PerformClick();
+                Assert.Equal("ステータス：検索終了", Find<Label>(form, "Status").Text);
+                Assert.Equal(3, Find<DataGridView>(form, "dataGridView1").Rows.Count);
+                Assert.Equal(new[] { "1", "1", "12345" }, new[] { Row(form, 0)[0], Row(form, 0)[1], Row(form, 0)[7] });
+                Assert.Equal(new[] { "2", "3", "12345" }, new[] { Row(form, 1)[0], Row(form, 1)[1], Row(form, 1)[7] });
             }
         }
 
