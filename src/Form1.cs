@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Security.Cryptography;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
@@ -33,14 +34,22 @@ namespace NicoNicoCommentGetNGCount
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
         {
             Properties.Settings.Default.LoginID = LoginID_Text.Text;
-            Properties.Settings.Default.LoginPass = Password_Text.Text;
+            // パスワードはユーザーごとに暗号化して保存
+            Properties.Settings.Default.LoginPass = Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(Password_Text.Text), null, DataProtectionScope.CurrentUser));
 
             Properties.Settings.Default.Save();
         }
         private void Form1_Load(object sender, EventArgs e)
         {
             LoginID_Text.Text = Properties.Settings.Default.LoginID;
-            Password_Text.Text = Properties.Settings.Default.LoginPass.ToString();
+            try
+            {
+                Password_Text.Text = Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(Properties.Settings.Default.LoginPass.ToString()), null, DataProtectionScope.CurrentUser));
+            }
+            catch (Exception)
+            {
+                // 未保存・復号できない時は空のまま
+            }
         }
         // GetDataボタンクリック時
         private async void GetData_ClickAsync(object sender, EventArgs e)

@@ -42,6 +42,8 @@ namespace NicoNicoCommentGetNGCount.Tests
             }
             // 保存先から読み直す
             Properties.Settings.Default.Reload();
+            // パスワードは平文で保存しない
+            Assert.NotEqual("pass", Properties.Settings.Default.LoginPass);
             using (var form = new Form1())
             {
                 form.Show();
