@@ -89,12 +89,15 @@ namespace NicoNicoCommentGetNGCount
                 HttpWebRequest req1 = (HttpWebRequest)WebRequest.Create(url);
                 req1.CookieContainer = cc;
                 req1.Headers[HttpRequestHeader.AcceptLanguage] = "ja";
-                Stream st1 = req1.GetResponse().GetResponseStream();
-                var enc1 = Encoding.GetEncoding("UTF-8");
-                StreamReader sr1 = new StreamReader(st1, enc1);
-                String res1 = sr1.ReadToEnd();
-                sr1.Close();
-                st1.Close();
+                String res1;
+                using (Stream st1 = req1.GetResponse().GetResponseStream())
+                {
+                    var enc1 = Encoding.GetEncoding("UTF-8");
+                    StreamReader sr1 = new StreamReader(st1, enc1);
+                    res1 = sr1.ReadToEnd();
+                    sr1.Close();
+                    st1.Close();
+                }
                 // res1をパース
                 String[] paras;
                 paras = res1.Split('&');
@@ -111,12 +114,14 @@ namespace NicoNicoCommentGetNGCount
                     HttpWebRequest req2 = (HttpWebRequest)WebRequest.Create(Properties.Settings.Default.FlapiUrl + "getthreadkey?thread=" + paras[0]);
                     req2.CookieContainer = cc;
                     req2.Headers[HttpRequestHeader.AcceptLanguage] = "ja";
-                    Stream st2 = req2.GetResponse().GetResponseStream();
-                    var enc2 = Encoding.GetEncoding("UTF-8");
-                    StreamReader sr2 = new StreamReader(st2, enc2);
-                    threadkey = sr2.ReadToEnd();
-                    sr2.Close();
-                    st2.Close();
+                    using (Stream st2 = req2.GetResponse().GetResponseStream())
+                    {
+                        var enc2 = Encoding.GetEncoding("UTF-8");
+                        StreamReader sr2 = new StreamReader(st2, enc2);
+                        threadkey = sr2.ReadToEnd();
+                        sr2.Close();
+                        st2.Close();
+                    }
                     //GETしたthreadkeyをパース
                     IDictionary<string, string> keys = QueryToDictionary(threadkey);
 
@@ -182,12 +187,14 @@ namespace NicoNicoCommentGetNGCount
                     HttpWebRequest req2 = (HttpWebRequest)WebRequest.Create(Properties.Settings.Default.FlapiUrl + "getthreadkey?thread=" + paras[0]);
                     req2.CookieContainer = cc;
                     req2.Headers[HttpRequestHeader.AcceptLanguage] = "ja";
-                    Stream st2 = req2.GetResponse().GetResponseStream();
-                    var enc2 = Encoding.GetEncoding("UTF-8");
-                    StreamReader sr2 = new StreamReader(st2, enc2);
-                    threadkey = sr2.ReadToEnd();
-                    sr2.Close();
-                    st2.Close();
+                    using (Stream st2 = req2.GetResponse().GetResponseStream())
+                    {
+                        var enc2 = Encoding.GetEncoding("UTF-8");
+                        StreamReader sr2 = new StreamReader(st2, enc2);
+                        threadkey = sr2.ReadToEnd();
+                        sr2.Close();
+                        st2.Close();
+                    }
                     //GETしたthreadkeyをパース
                     IDictionary<string, string> keys = QueryToDictionary(threadkey);
 
@@ -360,15 +367,20 @@ namespace NicoNicoCommentGetNGCount
                 req.ContentLength = data.Length;
                 req.CookieContainer = cc;
 
-                Stream st = req.GetRequestStream();
-                st.Write(data, 0, data.Length);
-                st.Close();
-                Stream stream = req.GetResponse().GetResponseStream();
-                var enc = Encoding.GetEncoding("UTF-8");
-                StreamReader sr = new StreamReader(stream, enc);
-                string responseContent = sr.ReadToEnd();
-                sr.Close();
-                stream.Close();
+                using (Stream st = req.GetRequestStream())
+                {
+                    st.Write(data, 0, data.Length);
+                    st.Close();
+                }
+                string responseContent;
+                using (Stream stream = req.GetResponse().GetResponseStream())
+                {
+                    var enc = Encoding.GetEncoding("UTF-8");
+                    StreamReader sr = new StreamReader(stream, enc);
+                    responseContent = sr.ReadToEnd();
+                    sr.Close();
+                    stream.Close();
+                }
                 if (responseContent.Contains("あなた宛のお知らせが届くとここに表示されます。")){
                     return true;
                 }

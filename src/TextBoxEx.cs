@@ -25,10 +25,10 @@ namespace NicoNicoCommentGetNGCount
                 if (Enabled && !ReadOnly && !Focused && _placeholder != null && _placeholder.Length > 0 && TextLength == 0)
                     using (var graphics = CreateGraphics())
                     {
-                        graphics.FillRectangle(new SolidBrush(BackColor), ClientRectangle);
+                        using (var back = new SolidBrush(BackColor)) graphics.FillRectangle(back, ClientRectangle);
                         var c = Color.FromArgb((((ForeColor.A >> 1) + (BackColor.A >> 1)) ), (((ForeColor.R >> 1) + (BackColor.R >> 1)) ),
                                                 (((ForeColor.G >> 1) + (BackColor.G >> 1)) ), (((ForeColor.B >> 1) + (BackColor.B >> 1)) ));
-                        graphics.DrawString(_placeholder, Font, new SolidBrush(c), 1, 1);
+                        using (var brush = new SolidBrush(c)) graphics.DrawString(_placeholder, Font, brush, 1, 1);
                     }
         }
     }
