@@ -6,12 +6,12 @@ namespace NicoNicoCommentGetNGCount
 {
     public class DataGridViewEx : DataGridView
     {
-        public event EventHandler HogeEvent;
+        public event EventHandler TopLeftHeaderCellMouseDown;
         protected override void OnCellMouseDown(DataGridViewCellMouseEventArgs e)
         {
             if (e.RowIndex == -1 && e.ColumnIndex == -1)
             {
-                HogeEvent?.Invoke(this, EventArgs.Empty);
+                TopLeftHeaderCellMouseDown?.Invoke(this, EventArgs.Empty);
                 return;
             }
 

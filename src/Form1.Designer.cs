@@ -147,7 +147,7 @@ namespace NicoNicoCommentGetNGCount
             this.dataGridView1.Size = new System.Drawing.Size(1193, 645);
             this.dataGridView1.TabIndex = 0;
             this.dataGridView1.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellClick);
-            this.dataGridView1.HogeEvent += new System.EventHandler(this.DataGridView1_HogeEvent);
+            this.dataGridView1.TopLeftHeaderCellMouseDown += new System.EventHandler(this.dataGridView1_TopLeftHeaderCellMouseDown);
             // 
             // RowCount
             // 

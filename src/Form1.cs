@@ -27,7 +27,7 @@ namespace NicoNicoCommentGetNGCount
         {
             InitializeComponent();
         }
-        private void DataGridView1_HogeEvent(object sender, EventArgs e)
+        private void dataGridView1_TopLeftHeaderCellMouseDown(object sender, EventArgs e)
         {
         }
         // フォーム閉じられた時イベント
@@ -228,9 +228,9 @@ namespace NicoNicoCommentGetNGCount
                 // JSONデータをパース
                 try
                 {
-                    JArray jArrayHoge = JArray.Parse(jsonOutPut);
-                    jArrayHoge.Remove("thread");
-                    jArrayHoge.Remove("leaf");
+                    JArray jArray = JArray.Parse(jsonOutPut);
+                    jArray.Remove("thread");
+                    jArray.Remove("leaf");
 
                     string str = string.Empty;
                     int RowCount = 1;
@@ -248,7 +248,7 @@ namespace NicoNicoCommentGetNGCount
                     string deleted = string.Empty;
                     string userMyPage = string.Empty;
 
-                    foreach (JObject itemObject in jArrayHoge.Children<JObject>())
+                    foreach (JObject itemObject in jArray.Children<JObject>())
                     {
                         foreach (var item in itemObject.Properties())
                         {

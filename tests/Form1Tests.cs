@@ -53,20 +53,20 @@ namespace NicoNicoCommentGetNGCount.Tests
             }
         }
 
-        // 左上隅のセルのマウスダウンは HogeEvent を起こし、そこで止まる
+        // 左上隅のセルのマウスダウンは TopLeftHeaderCellMouseDown を起こし、そこで止まる
         [Fact]
-        public void TopLeftCornerRaisesHogeEvent()
+        public void TopLeftCornerRaisesItsOwnEvent()
         {
             using (var form = new Form1())
             {
                 form.Show();
                 var grid = Find<DataGridViewEx>(form, "dataGridView1");
-                int hoge = 0, mouseDown = 0;
-                grid.HogeEvent += (sender, e) => hoge++;
+                int topLeft = 0, mouseDown = 0;
+                grid.TopLeftHeaderCellMouseDown += (sender, e) => topLeft++;
                 grid.CellMouseDown += (sender, e) => mouseDown++;
                 typeof(DataGridViewEx).GetMethod("OnCellMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
                     .Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(-1, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
-                Assert.Equal(new[] { 1, 0 }, new[] { hoge, mouseDown });
+                Assert.Equal(new[] { 1, 0 }, new[] { topLeft, mouseDown });
             }
         }
     }
