@@ -398,7 +398,7 @@ namespace NicoNicoCommentGetNGCount
             }
         }
         #region 検索機能
-        private void button1_Click(object sender, EventArgs e)
+        private void SearchButton_Click(object sender, EventArgs e)
         {
             try
             {
