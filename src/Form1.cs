@@ -342,7 +342,7 @@ namespace NicoNicoCommentGetNGCount
         }
 
         // Login
-        private bool Login(String text1,String text2)
+        private bool Login(String loginID,String password)
         {
             try
             {
