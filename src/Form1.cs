@@ -54,8 +54,7 @@ namespace NicoNicoCommentGetNGCount
         // GetDataボタンクリック時
         private async void GetData_ClickAsync(object sender, EventArgs e)
         {
-            bool AdminLogin = false;             //管理者ログインしているか？
-            AdminLogin = Login(LoginID_Text.Text, Password_Text.Text);
+            bool AdminLogin = Login(LoginID_Text.Text, Password_Text.Text);             //管理者ログインしているか？
 
             try
             {
@@ -232,7 +231,6 @@ namespace NicoNicoCommentGetNGCount
                     jArray.Remove("thread");
                     jArray.Remove("leaf");
 
-                    string str = string.Empty;
                     int RowCount = 1;
                     dataGridView1.Rows.Clear();
                     string cmntNo = string.Empty;
@@ -257,7 +255,7 @@ namespace NicoNicoCommentGetNGCount
                                 cmntNo = (string)item.Value["no"];
                                 content = (string)item.Value["content"];
                                 Vpos = (string)item.Value["vpos"];
-                                TimeSpan span = new TimeSpan((long.Parse(Vpos) * (100000)));
+                                TimeSpan span = new TimeSpan(long.Parse(Vpos) * 100000);
                                 Vpos = span.ToString();
                                 Date = Form1.FromUnixTime(long.Parse((string)item.Value["date"])).ToString();
                                 Score = (string)item.Value["score"];
@@ -405,7 +403,7 @@ namespace NicoNicoCommentGetNGCount
                 this.SearchButton.Enabled = false;
                 this.Status.Text = "ステータス：検索開始";
 
-                object[] tempArray = new string[dataGridView1.Rows.Count];
+                string[] tempArray = new string[dataGridView1.Rows.Count];
 
                 bool[] tempArrayBool = new bool[dataGridView1.Rows.Count];
 
@@ -425,7 +423,7 @@ namespace NicoNicoCommentGetNGCount
                 for (int i = 0; i < dataGridView1.Rows.Count - 1; i++)
                 {
                     tempArray[i] = Convert.ToString(dataGridView1.Rows[i].Cells[7].Value);
-                    tempArrayBool[i] = ((tempArray[i].Equals(SearchID.Text)));
+                    tempArrayBool[i] = tempArray[i].Equals(SearchID.Text);
                     if (SearchFinished == false)
                     {
                         if (tempArray[i].Equals(SearchID.Text))

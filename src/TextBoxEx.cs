@@ -26,8 +26,8 @@ namespace NicoNicoCommentGetNGCount
                     using (var graphics = CreateGraphics())
                     {
                         using (var back = new SolidBrush(BackColor)) graphics.FillRectangle(back, ClientRectangle);
-                        var c = Color.FromArgb((((ForeColor.A >> 1) + (BackColor.A >> 1)) ), (((ForeColor.R >> 1) + (BackColor.R >> 1)) ),
-                                                (((ForeColor.G >> 1) + (BackColor.G >> 1)) ), (((ForeColor.B >> 1) + (BackColor.B >> 1)) ));
+                        var c = Color.FromArgb((ForeColor.A >> 1) + (BackColor.A >> 1), (ForeColor.R >> 1) + (BackColor.R >> 1),
+                                                (ForeColor.G >> 1) + (BackColor.G >> 1), (ForeColor.B >> 1) + (BackColor.B >> 1));
                         using (var brush = new SolidBrush(c)) graphics.DrawString(_placeholder, Font, brush, 1, 1);
                     }
         }
