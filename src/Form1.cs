@@ -408,15 +408,15 @@ namespace NicoNicoCommentGetNGCount
                 bool[] tempArrayBool = new bool[dataGridView1.Rows.Count];
 
                 bool SearchFinished = false;
-                List<string> tempList1 = new List<string>();
-                List<string> tempList2 = new List<string>();
-                List<string> tempList3 = new List<string>();
-                List<string> tempList4 = new List<string>();
-                List<string> tempList5 = new List<string>();
-                List<string> tempList6 = new List<string>();
-                List<string> tempList7 = new List<string>();
-                List<string> tempList8 = new List<string>();
-                List<string> tempList9 = new List<string>();
+                List<string> commentNoList = new List<string>();
+                List<string> vposList = new List<string>();
+                List<string> dateList = new List<string>();
+                List<string> commandList = new List<string>();
+                List<string> contentList = new List<string>();
+                List<string> ngScoreList = new List<string>();
+                List<string> userIDList = new List<string>();
+                List<string> deletedList = new List<string>();
+                List<string> userPageList = new List<string>();
 
                 int j = 1;
                 //行ごとにチェック
@@ -433,15 +433,15 @@ namespace NicoNicoCommentGetNGCount
                     }
                     if (tempArrayBool[i])
                     {
-                        tempList1.Add(Convert.ToString(dataGridView1.Rows[i].Cells[1].Value));
-                        tempList2.Add(Convert.ToString(dataGridView1.Rows[i].Cells[2].Value));
-                        tempList3.Add(Convert.ToString(dataGridView1.Rows[i].Cells[3].Value));
-                        tempList4.Add(Convert.ToString(dataGridView1.Rows[i].Cells[4].Value));
-                        tempList5.Add(Convert.ToString(dataGridView1.Rows[i].Cells[5].Value));
-                        tempList6.Add(Convert.ToString(dataGridView1.Rows[i].Cells[6].Value));
-                        tempList7.Add(Convert.ToString(dataGridView1.Rows[i].Cells[7].Value));
-                        tempList8.Add(Convert.ToString(dataGridView1.Rows[i].Cells[8].Value));
-                        tempList9.Add(Convert.ToString(dataGridView1.Rows[i].Cells[9].Value));
+                        commentNoList.Add(Convert.ToString(dataGridView1.Rows[i].Cells[1].Value));
+                        vposList.Add(Convert.ToString(dataGridView1.Rows[i].Cells[2].Value));
+                        dateList.Add(Convert.ToString(dataGridView1.Rows[i].Cells[3].Value));
+                        commandList.Add(Convert.ToString(dataGridView1.Rows[i].Cells[4].Value));
+                        contentList.Add(Convert.ToString(dataGridView1.Rows[i].Cells[5].Value));
+                        ngScoreList.Add(Convert.ToString(dataGridView1.Rows[i].Cells[6].Value));
+                        userIDList.Add(Convert.ToString(dataGridView1.Rows[i].Cells[7].Value));
+                        deletedList.Add(Convert.ToString(dataGridView1.Rows[i].Cells[8].Value));
+                        userPageList.Add(Convert.ToString(dataGridView1.Rows[i].Cells[9].Value));
                     }
                 }
                 if (SearchFinished)
@@ -449,11 +449,11 @@ namespace NicoNicoCommentGetNGCount
                     dataGridView1.Rows.Clear();
 
                     //trueだったものをデータグリッドビューに表示
-                    for (int i = 0; i < tempList1.Count; i++)
+                    for (int i = 0; i < commentNoList.Count; i++)
                     {
-                        dataGridView1.Rows.Add(j, tempList1[i], tempList2[i], tempList3[i], tempList4[i],
-                                               tempList5[i], tempList6[i],
-                                               tempList7[i], tempList8[i], tempList9[i]);
+                        dataGridView1.Rows.Add(j, commentNoList[i], vposList[i], dateList[i], commandList[i],
+                                               contentList[i], ngScoreList[i],
+                                               userIDList[i], deletedList[i], userPageList[i]);
                         j++;
                     }
                     this.Status.Text = "ステータス：検索終了";
